@@ -1,0 +1,8 @@
+namespace PartialPeriodic
+{
+	 internal struct testw
+    {
+        public int tPos;
+        public string tItem;
+    }
+}
