@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PartialPeriodic.Tests
+{
+    public class FormPRATests
+    {
+        const string EventSets = "{1,2}\n3\n5\n7\n{1,2}\n3\n6\n8\n1\n3\n5\n9\n{1,4}\n2\n5\n7\n";
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        static void Click(Form form, string button)
+        {
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Find<Button>(form, button), new object[] { EventArgs.Empty });
+        }
+
+        static string Execute(FormPRA form, string algorithm, string input, string minSupport)
+        {
+            File.WriteAllText("c:\\temp\\test_in.txt", input);
+            Find<TextBox>(form, "textPatLen").Text = "4";
+            Find<TextBox>(form, "textMinConf").Text = minSupport;
+            Find<ComboBox>(form, "cbxInputFN").Text = "test_in.txt";
+            Find<TextBox>(form, "txtOutFN").Text = "test_out.txt";
+            Find<RadioButton>(form, algorithm).Checked = true;
+            TextWriter stdout = Console.Out;
+            try
+            {
+                Click(form, "button1");
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+            }
+            return File.ReadAllText("c:\\temp\\test_out.txt");
+        }
+
+        static string Execute(string algorithm, string input, string minSupport)
+        {
+            using (FormPRA form = new FormPRA())
+            {
+                return Execute(form, algorithm, input, minSupport);
+            }
+        }
+
+        static void AssertPatterns(string report, string[] patterns, string format)
+        {
+            foreach (string pattern in patterns)
+            {
+                string[] parts = pattern.Split(' ');
+                Assert.Contains(string.Format(format, parts[0], parts[1], int.Parse(parts[1]) * 25), report);
+            }
+            Assert.Contains("The total patterns: " + patterns.Length + Environment.NewLine, report);
+        }
+
+        static readonly string[] EventSetPatterns =
+        {
+            "'1','2'*** 2", "'1''3'** 3", "'1'*'5'* 3", "'1'**'7' 2", "'2''3'** 2", "*'3''5'* 2", "**'5''7' 2"
+        };
+
+        [Fact]
+        public void PraFindsThePatternsOfEventSets()
+        {
+            string report = Execute("rbPRA", EventSets, "30");
+
+            Assert.Contains("F-1 Count: 5", report);
+            Assert.Contains("Algorithm is : PRA - Event Sets", report);
+            AssertPatterns(report, EventSetPatterns, "{0} , count: {1}.00, Support ={2}%");
+            Assert.DoesNotContain("'2'**'7'", report);        // count 1 is below 30% of 4 segments
+        }
+
+        [Fact]
+        public void PpaFindsThePatternsOfEvents()
+        {
+            string report = Execute("rbPreifx", EventSets, "30");
+
+            Assert.Contains("Algorithm is : PPA - Events", report);
+            AssertPatterns(report, EventSetPatterns, "{0} , count: {1}.00, Support ={2}%");
+        }
+
+        [Fact]
+        public void PfpaFindsThePatternsOfTheConditionalTrees()
+        {
+            string report = Execute("rbFP", EventSets, "30");
+
+            Assert.Contains("F-1 Count: 5", report);
+            Assert.Contains("Algorithm is : PFPA", report);
+            AssertPatterns(report, new[]
+            {
+                "'2','1'*** 2", "'1''3'** 3", "'1'*'5'* 3", "'1'**'7' 2", "'2''3'** 2", "*'3''5'* 2", "**'5''7' 2",
+                "'1','2''3'** 2", "'1''3''5'* 2", "'1'*'5''7' 2"
+            }, "{0} , count: {1}.00, Support ={2}%");
+        }
+
+        [Fact]
+        public void ExitClosesTheWindow()
+        {
+            FormPRA form = new FormPRA();
+            form.Show();
+
+            Click(form, "button2");
+
+            Assert.True(form.IsDisposed);
+        }
+    }
+}
