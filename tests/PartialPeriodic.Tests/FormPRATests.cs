@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -109,6 +111,38 @@ namespace PartialPeriodic.Tests
             Click(form, "button2");
 
             Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void CheckResultOpensTheReportInNotepad()
+        {
+            string bin = Path.Combine(Path.GetTempPath(), "notepad-" + Guid.NewGuid());
+            string opened = Path.Combine(bin, "opened");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "notepad.exe"), "#!/bin/sh\nprintf %s \"$1\" > '" + opened + ".new' && mv '" + opened + ".new' '" + opened + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "notepad.exe")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + path);
+            try
+            {
+                using (FormPRA form = new FormPRA())
+                {
+                    Execute(form, "rbPRA", EventSets, "30");
+                    Click(form, "btnResult");
+
+                    for (int wait = 0; wait < 100 && !File.Exists(opened); wait++)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    Assert.Equal("c:\\temp\\test_out.txt", File.ReadAllText(opened));
+                    Assert.Equal("", Find<Label>(form, "lblStatus").Text);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(bin, true);
+            }
         }
     }
 }
