@@ -1256,6 +1256,7 @@ namespace PartialPeriodic
 
             //Clear Array
             Array.Clear(smissLink, 0, smissLink.Length);
+            smissCnt = 0;
 
             //計算支持度
             double MinSup = (msup / 100) * uniqueseg;
@@ -1344,7 +1345,7 @@ namespace PartialPeriodic
                 //FP-Tree procudure , i-level , 週期為首層
                 TreeNode n1 = new TreeNode();
                 n1.Tag = "0";               //紀錄次數
-                n1 = treeCMax.Nodes.Add(CMallperiod);
+                n1 = treeCMax.Nodes.Add("Root").Nodes.Add(CMallperiod);
                 //Period長度寫入
                 Console.WriteLine("CMax for period length " + mlen + " is: " + CMallperiod);
                 //開始產生Segment的Nodes

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -53,12 +54,12 @@ namespace PartialPeriodic.Tests
             }
         }
 
-        static void AssertPatterns(string report, string[] patterns, string format)
+        static void AssertPatterns(string report, string[] patterns, string format, int segments = 4)
         {
             foreach (string pattern in patterns)
             {
                 string[] parts = pattern.Split(' ');
-                Assert.Contains(string.Format(format, parts[0], parts[1], int.Parse(parts[1]) * 25), report);
+                Assert.Contains(string.Format(format, parts[0], parts[1], int.Parse(parts[1]) * 100 / segments), report);
             }
             Assert.Contains("The total patterns: " + patterns.Length + Environment.NewLine, report);
         }
@@ -143,6 +144,36 @@ namespace PartialPeriodic.Tests
                 Environment.SetEnvironmentVariable("PATH", path);
                 Directory.Delete(bin, true);
             }
+        }
+
+        [Fact]
+        public void MsaCountsEachPatternFromTheHitsOfItsSuperpatterns()
+        {
+            string input = "1\n3\n5\n7\n1\n3\n5\n8\n1\n3\n5\n7\n2\n3\n6\n7\n1\n4\n5\n7\n";
+            using (FormPRA form = new FormPRA())
+            {
+                string first = Execute(form, "rbMaxSub", input, "30");
+                string report = Execute(form, "rbMaxSub", input, "30");
+
+                Assert.Contains("CMax for period length 4 is: '1&0''3&1''5&2''7&3'", report);
+                AssertPatterns(report, new[]
+                {
+                    "'1&0''3&1''5&2''7&3' 2", "*'3&1''5&2''7&3' 2", "**'5&2''7&3' 3", "*'3&1'*'7&3' 3", "*'3&1''5&2'* 3",
+                    "'1&0'*'5&2''7&3' 3", "'1&0'**'7&3' 3", "'1&0'*'5&2'* 4", "'1&0''3&1'*'7&3' 2", "'1&0''3&1'** 3",
+                    "'1&0''3&1''5&2'* 3"
+                }, "{0}, count: {1}, support: {2}%" + Environment.NewLine, 5);
+                string notLinked = "Number of not-linked ancestors set: ";
+                Assert.Equal(Regex.Match(first, notLinked + ".*").Value, Regex.Match(report, notLinked + ".*").Value);
+            }
+        }
+
+        [Fact]
+        public void MsaStopsWhenNoItemIsFrequent()
+        {
+            string report = Execute("rbMaxSub", EventSets, "200");
+
+            Assert.Contains("F-1 Count: 0", report);
+            Assert.Contains("No CMax found and stop now.......", report);
         }
     }
 }
