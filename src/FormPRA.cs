@@ -488,6 +488,8 @@ namespace PartialPeriodic
             string item = "";
             foreach (string input in lines)
             {
+                if (input == "")       //空行不是時間點
+                    continue;
                 string input2 = input;
                 if (input[0].ToString() == "{")
                 {
@@ -521,6 +523,8 @@ namespace PartialPeriodic
                     inputDat = int.Parse(item);
                     //把每筆Seg存入dSeg ( 1,000=[1] 001       [2] 2 )
                     string inputDat2 = String.Format("{0:000}", inputDat);
+                    if (!rbMaxSub.Checked && (inputDat2.Length > 3 || loc > 99))     //Key只有2碼週期及3碼item , MSA不用此Key
+                        throw new FormatException("Item " + item + " at position " + loc + " does not fit the key (items 0-999, positions 1-99)");
                     strNewKey = String.Format("{0:00}", loc) + inputDat2 + segno.ToString();
                     //最後連結segno , 此目的是為了轉換Seg值與Segment值為不同資料欄位
                     dSeg.Add(strNewKey, segno);
@@ -939,7 +943,7 @@ namespace PartialPeriodic
                         {
                             newkey = newkey + "," + postItem;
                         }
-                        FPCondMain(this.treeCond, dchkSeg, dchkF1, newkey);      //把建出來的tree , 項目表及自己丟到條件參數裡
+                        FPCondMain(new TreeView(), dchkSeg, dchkF1, newkey);      //把建出來的tree , 項目表及自己丟到條件參數裡
                     }
                 }
             }                      
@@ -1190,6 +1194,8 @@ namespace PartialPeriodic
             string firstchar;
             foreach (string line in lines)
             {
+                if (line == "")       //空行不是時間點
+                    continue;
                 string input2 = line;
                 bool Evt = false;      //eEvent
                 if (line[0].ToString() == "{")

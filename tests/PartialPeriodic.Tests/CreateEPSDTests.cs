@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace PartialPeriodic.Tests
@@ -39,11 +40,30 @@ namespace PartialPeriodic.Tests
         }
 
         [Fact]
-        public void ReportsANonNumericItemInsteadOfThrowing()
+        public void SkipsBlankLines()
         {
-            string output = CaptureConsole(() => new CreateEPSD(new[] { "1", "x" }, 2, 50));
+            CreateEPSD epsd = new CreateEPSD(new[] { "1", "2", "", "1", "2", "" }, 2, 50);
+
+            Assert.Equal(2, epsd.getSegno());
+            Assert.Equal(2, epsd.getDictCount()["01001"]);
+        }
+
+        [Fact]
+        public void ReportsANonNumericItemAndThrows()
+        {
+            string output = CaptureConsole(() => Assert.Throws<FormatException>(() => new CreateEPSD(new[] { "1", "x" }, 2, 50)));
 
             Assert.StartsWith(" Error about generating segments: System.FormatException", output);
+        }
+
+        [Fact]
+        public void RefusesAnItemOrPositionWiderThanTheKey()
+        {
+            CaptureConsole(() =>
+            {
+                Assert.Throws<FormatException>(() => new CreateEPSD(new[] { "100", "1000" }, 1, 50));
+                Assert.Throws<FormatException>(() => new CreateEPSD(Enumerable.Repeat("1", 100).ToArray(), 100, 50));
+            });
         }
 
         [Fact]

@@ -78,6 +78,10 @@ namespace PartialPeriodic.Tests
             Assert.Contains("Algorithm is : PRA - Event Sets", report);
             AssertPatterns(report, EventSetPatterns, "{0} , count: {1}.00, Support ={2}%");
             Assert.DoesNotContain("'2'**'7'", report);        // count 1 is below 30% of 4 segments
+
+            AssertPatterns(Execute("rbPRA", EventSets + "\n", "30"), EventSetPatterns, "{0} , count: {1}.00, Support ={2}%");
+            Exception error = Assert.Throws<TargetInvocationException>(() => Execute("rbPRA", "100\n3\n5\n7\n1000\n3\n5\n7\n", "30"));
+            Assert.IsType<FormatException>(error.InnerException);
         }
 
         [Fact]
@@ -101,6 +105,10 @@ namespace PartialPeriodic.Tests
                 "'2','1'*** 2", "'1''3'** 3", "'1'*'5'* 3", "'1'**'7' 2", "'2''3'** 2", "*'3''5'* 2", "**'5''7' 2",
                 "'1','2''3'** 2", "'1''3''5'* 2", "'1'*'5''7' 2"
             }, "{0} , count: {1}.00, Support ={2}%");
+
+            // conditional trees nested in conditional trees
+            AssertPatterns(Execute("rbFP", "5\n6\n7\n8\n9\n2\n10\n2\n3\n4\n11\n{2,3}\n3\n{2,4}\n12\n3\n", "30"),
+                new[] { "'3''4'** 2", "'3'**'3' 2", "*'4'*'3' 2", "'3''4'*'3' 2" }, "{0} , count: {1}.00, Support ={2}%");
         }
 
         [Fact]
@@ -153,7 +161,7 @@ namespace PartialPeriodic.Tests
             using (FormPRA form = new FormPRA())
             {
                 string first = Execute(form, "rbMaxSub", input, "30");
-                string report = Execute(form, "rbMaxSub", input, "30");
+                string report = Execute(form, "rbMaxSub", input + "\n", "30");
 
                 Assert.Contains("CMax for period length 4 is: '1&0''3&1''5&2''7&3'", report);
                 AssertPatterns(report, new[]

@@ -29,6 +29,7 @@ namespace PartialPeriodic
 	        catch(Exception e)
 			{
 	       		Console.WriteLine(" Error about generating segments: " + e.ToString());
+	       		throw;
 			}	
         }
         
@@ -70,6 +71,8 @@ namespace PartialPeriodic
 		        
 				foreach(string line in lines)
 		        {
+			        if (line.Length==0)
+				        continue;
 			        newLine = line;
 	
 			        //do the segments
@@ -105,6 +108,8 @@ namespace PartialPeriodic
 			        
 						 
 						 string sthird= string.Format("{0:000}", i); 
+						 if (sthird.Length>3 || lIndex>99)
+							 throw new FormatException("Item " + strj + " at position " + lIndex + " does not fit the key (items 0-999, positions 1-99)");
 						 
 						 sKey=string.Format("{0:00}", lIndex) + sthird + segno.ToString();
 						 
