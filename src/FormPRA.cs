@@ -1240,6 +1240,10 @@ namespace PartialPeriodic
                     {
                         input2 = input2.Substring(pos + 1);
                         pos = input2.IndexOf(",");
+                        if (pos == -1)                //最後一筆也回到迴圈開頭計數
+                        {
+                            pos = input2.Length;
+                        }
                     }
                     else
                         pos = -1;
@@ -1252,7 +1256,7 @@ namespace PartialPeriodic
                         if (Evt == true)
                         {
                             Segment[uniqueseg].tItem = Segment[uniqueseg].tItem + "'" + firstchar + "&" + (loc).ToString() + "'";
-                            //如果有Evt , 補足那一週期的最後一個
+                            //如果有Evt , 補足那一週期的最後一個 (迴圈開頭已加入 , 重覆不影響比對)
                         }
                         break;
                     }
@@ -1521,6 +1525,10 @@ namespace PartialPeriodic
                 if (tempweek[loop3] == "")
                 {
                     tempweek[loop3] = "N";
+                }
+                else if (tempweek[loop3].LastIndexOf("Y") > 0)      //週期內有多個item , 以{}組成Event
+                {
+                    tempweek[loop3] = "Y{" + tempweek[loop3].Replace("Y", "") + "}";
                 }
             }
             return tempweek;

@@ -172,6 +172,12 @@ namespace PartialPeriodic.Tests
                 }, "{0}, count: {1}, support: {2}%" + Environment.NewLine, 5);
                 string notLinked = "Number of not-linked ancestors set: ";
                 Assert.Equal(Regex.Match(first, notLinked + ".*").Value, Regex.Match(report, notLinked + ".*").Value);
+
+                // the last item of an event set is counted, and the frequent items of one set keep one position
+                Assert.Contains("'2&0''3&1'**, count: 2,", Execute(form, "rbMaxSub", "2\n3\n5\n7\n{9,2}\n3\n6\n8\n1\n4\n5\n7\n", "50"));
+                report = Execute(form, "rbMaxSub", EventSets, "30");
+                Assert.Contains("{'1&0''2&0'}'3&1'**, count: 2,", report);
+                Assert.Contains("'1&0'*'5&2'*, count: 3,", report);
             }
         }
 
