@@ -45,12 +45,12 @@ namespace PartialPeriodic
         private Dictionary<string, double> dPath = new Dictionary<string, double>();
         //存放FP-Tree從節點至Root的path
 
-        private struct struct01                            //存放子樣式的集合
+        private struct SubPattern                            //存放子樣式的集合
         {
             public string tItem;
-            public double tPos;
+            public double tCount;
         }
-        private struct01[] subpat = new struct01[100000];   //存放子樣式
+        private SubPattern[] subpat = new SubPattern[100000];   //存放子樣式
 
         private int subpatcnt;           //存放子樣式的個數
         private int segno;               //週期數 或 segment 數
@@ -229,7 +229,7 @@ namespace PartialPeriodic
                 if (inLen >= min_sup)
                 {
                     subpat[subpatcnt].tItem = mPrefix;
-                    subpat[subpatcnt].tPos = inLen;
+                    subpat[subpatcnt].tCount = inLen;
                     subpatcnt++;
                 }
             }
@@ -359,7 +359,7 @@ namespace PartialPeriodic
                 if (inLen >= min_sup)
                 {
                     subpat[subpatcnt].tItem = mPrefix;
-                    subpat[subpatcnt].tPos = inLen;
+                    subpat[subpatcnt].tCount = inLen;
                     subpatcnt++;
                 }
             }
@@ -463,10 +463,10 @@ namespace PartialPeriodic
                     strPattern += pattern[i];
                 }
 
-                double pSup = subpat[sno].tPos;
+                double pSup = subpat[sno].tCount;
                 double pSupPer = (pSup / segno) * 100;
                 pSupPer = Math.Round(pSupPer, 2);
-                Console.WriteLine(strPattern + " , count: " + String.Format("{0:##0.00}", subpat[sno].tPos) + ", Support =" + pSupPer + "%");        //顯示最長的Pattern
+                Console.WriteLine(strPattern + " , count: " + String.Format("{0:##0.00}", subpat[sno].tCount) + ", Support =" + pSupPer + "%");        //顯示最長的Pattern
             }
         }
 
@@ -789,7 +789,7 @@ namespace PartialPeriodic
                     if (iLen >= min_sup)
                     {
                         subpat[subpatcnt].tItem = chk.Key;
-                        subpat[subpatcnt].tPos = iLen;
+                        subpat[subpatcnt].tCount = iLen;
                         subpatcnt++;
                     }
                     #endregion
@@ -838,7 +838,7 @@ namespace PartialPeriodic
                     if (iLen >= min_sup && postItem != "")                                          //僅條件大於門檻值
                     {
                         subpat[subpatcnt].tItem = postItem + "," + items.Key;
-                        subpat[subpatcnt].tPos = iLen;
+                        subpat[subpatcnt].tCount = iLen;
                         subpatcnt++;
                     }                    
                     #endregion
@@ -918,13 +918,13 @@ namespace PartialPeriodic
                                 {
                                     subpat[subpatcnt].tItem = a.Key + "," + newkey;
                                 }
-                                subpat[subpatcnt].tPos = a.Value;
+                                subpat[subpatcnt].tCount = a.Value;
                                 subpatcnt++;
 
                                 if (fpre != "")
                                 {
                                     subpat[subpatcnt].tItem = a.Key + "," + fpre + "," + newkey;
-                                    subpat[subpatcnt].tPos = a.Value;
+                                    subpat[subpatcnt].tCount = a.Value;
                                     subpatcnt++;
                                     fpre = a.Key + "," + fpre;
                                 }
@@ -1183,14 +1183,14 @@ namespace PartialPeriodic
             //輸入檔
             string[] lines = System.IO.File.ReadAllLines(path + cbxInputFN.Text);
 
-            testw[] w = new testw[1000000];
+            ItemCount[] w = new ItemCount[1000000];
             //segno
             int flines = 0;
             int uniqueseg = 0;
             //distinct segment
             int wcount = 0;
             //欲存至segment的陣列
-            testw[] Segment = new testw[1000000];
+            ItemCount[] Segment = new ItemCount[1000000];
             string firstchar;
             foreach (string line in lines)
             {
@@ -1225,14 +1225,14 @@ namespace PartialPeriodic
                     {
                         if (wins == w[wloop].tItem)
                         {
-                            w[wloop].tPos = w[wloop].tPos + 1;
+                            w[wloop].tCount = w[wloop].tCount + 1;
                             bolWins = true;
                         }
                     }
                     if (bolWins == false)
                     {
                         w[wcount].tItem = wins;
-                        w[wcount].tPos = w[wcount].tPos + 1;
+                        w[wcount].tCount = w[wcount].tCount + 1;
                         wcount++;
                     }
 
@@ -1274,14 +1274,14 @@ namespace PartialPeriodic
             {
                 MinSup = Math.Round(MinSup + 0.5, 0);
             }
-            testw[] wst = new testw[Item.Length * mlen];         //候選集
+            ItemCount[] wst = new ItemCount[Item.Length * mlen];         //候選集
             int wwloop = 0;
             for (int Sloop = 0; Sloop < wcount; Sloop++)
             {
-                if (w[Sloop].tPos >= MinSup)    //By Items
+                if (w[Sloop].tCount >= MinSup)    //By Items
                 {
                     wst[wwloop].tItem = w[Sloop].tItem;        //週期及Segment Value
-                    wst[wwloop].tPos = w[Sloop].tPos;
+                    wst[wwloop].tCount = w[Sloop].tCount;
                     wwloop++;
                 }
             }            
@@ -1299,7 +1299,7 @@ namespace PartialPeriodic
                     
                     if (testvalue > testvalue2)
                     {
-                        testw tempw = new testw();
+                        ItemCount tempw = new ItemCount();
                         tempw = wst[xwloop];
                         wst[xwloop] = wst[xwloop + 1];
                         wst[xwloop + 1] = tempw;
@@ -1312,7 +1312,7 @@ namespace PartialPeriodic
                         int fint2 = int.Parse(ftestw);
                         if(fint>fint2)
                         {
-                            testw tempw = new testw();
+                            ItemCount tempw = new ItemCount();
                             tempw = wst[xwloop];
                             wst[xwloop] = wst[xwloop + 1];
                             wst[xwloop + 1] = tempw;
@@ -1367,7 +1367,7 @@ namespace PartialPeriodic
             Console.WriteLine("Total Candidate Nodes : " + treeCMax.GetNodeCount(true));
         }
 
-        private void SegPatNode(string[] Cmax,int m , testw[] segment, TreeNode node)
+        private void SegPatNode(string[] Cmax,int m , ItemCount[] segment, TreeNode node)
         {
             //每個Segment item跟CMax比較
             for (int wloop = 1; wloop <= m; wloop++)
@@ -1708,7 +1708,7 @@ namespace PartialPeriodic
             return NextMiss;
         }
 
-        private static string[] GetCMax(testw[] f , int fcnt, int m_len)
+        private static string[] GetCMax(ItemCount[] f , int fcnt, int m_len)
         {
             string[] Cmax = new string[m_len];
             for (int i = 0; i < fcnt; i++)

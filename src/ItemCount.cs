@@ -1,8 +1,8 @@
 namespace PartialPeriodic
 {
-	 internal struct testw
+	 internal struct ItemCount
     {
-        public int tPos;
+        public int tCount;
         public string tItem;
     }
 }
