@@ -65,7 +65,6 @@ namespace PartialPeriodic
 		        int j=0;
 		        int lIndex=0;
 		        int plen=0;
-				int endIndex;
 				string strj; 
 				string newLine;
 		        
@@ -118,8 +117,7 @@ namespace PartialPeriodic
 							
 				         if (plen>=0)
 				        {  
-				          endIndex = plen;
-				          newLine = newLine.Substring(endIndex+1);
+				          newLine = newLine.Substring(plen+1);
 				          
 				        }		      	        
 						

@@ -11,8 +11,8 @@ namespace PartialPeriodic
     public partial class FormPRA : Form
     {
         # region 全域變數
-        public char[] Item = new Char[10000];
-        public int[] ItemCnt = new int[10000];
+        public char[] Item = new Char[aItemCnt];
+        public int[] ItemCnt = new int[aItemCnt];
         const int aItemCnt = 10000;
         public int mlen;
         public double msup;
@@ -498,7 +498,7 @@ namespace PartialPeriodic
 
                 int inputDat = 0;      //odd
                 int sint = 0;          //一個Segment的Int value
-                int loc = (int)records % mlen + 1; //第一維,週期數, 1 to mlen
+                int loc = records % mlen + 1; //第一維,週期數, 1 to mlen
                 if (loc == 1)          //每凑滿週期數，segment應該也要加1，因為第一週期總是從1開始
                 {
                     segno += 1;
@@ -531,9 +531,7 @@ namespace PartialPeriodic
 
                     if (pos >= 0)  //找到','
                     {
-                        int newpos = pos;
-
-                        input2 = input2.Substring(newpos + 1);
+                        input2 = input2.Substring(pos + 1);
                     }
                     if (pos <= 0)  //沒找到','
                     {
@@ -1045,8 +1043,7 @@ namespace PartialPeriodic
                         if (n.Text == item.Key)
                         {
                             node = n;
-                            object val = new object();
-                            val = n.Tag;
+                            object val = n.Tag;
 
                             if (val == null)
                             {
@@ -1127,8 +1124,7 @@ namespace PartialPeriodic
 
         private void treeFP_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            object val = new object();
-            val = treeFP.SelectedNode.Tag;
+            object val = treeFP.SelectedNode.Tag;
             string item="";
             if (val == null)
             {
@@ -1148,8 +1144,7 @@ namespace PartialPeriodic
 
         private void treeFP_AfterSelect_1(object sender, TreeViewEventArgs e)
         {
-            object val = new object();
-            val = treeFP.SelectedNode.Tag;
+            object val = treeFP.SelectedNode.Tag;
             string item = "";
             if (val == null)
             {
@@ -1204,7 +1199,7 @@ namespace PartialPeriodic
                     Evt = true;
                 }
                 int inputDat = 0;   //segment value
-                int loc = (int)flines % mlen;        //週期位置
+                int loc = flines % mlen;        //週期位置
                 if (loc == 0)                        //1 to m  time poing distinct count  , 週期滿一次 加1
                     uniqueseg += 1;            
                 int pos = input2.IndexOf(",");        //判斷row是否為最後一筆(最後一筆不可能有推逗號)
@@ -1299,8 +1294,7 @@ namespace PartialPeriodic
                     
                     if (testvalue > testvalue2)
                     {
-                        ItemCount tempw = new ItemCount();
-                        tempw = wst[xwloop];
+                        ItemCount tempw = wst[xwloop];
                         wst[xwloop] = wst[xwloop + 1];
                         wst[xwloop + 1] = tempw;
                     }
@@ -1312,8 +1306,7 @@ namespace PartialPeriodic
                         int fint2 = int.Parse(ftestw);
                         if(fint>fint2)
                         {
-                            ItemCount tempw = new ItemCount();
-                            tempw = wst[xwloop];
+                            ItemCount tempw = wst[xwloop];
                             wst[xwloop] = wst[xwloop + 1];
                             wst[xwloop + 1] = tempw;
                         }
@@ -1380,8 +1373,7 @@ namespace PartialPeriodic
                     stemps[a] = Cmax[a];  //temp to string [] , 以下是週期內判斷時的修改用
                 }
                 string wstring = segment[wloop].tItem;
-                string[] wlist = new string[mlen];
-                wlist = CompareToCMax(wstring, Cmax, mlen);
+                string[] wlist = CompareToCMax(wstring, Cmax, mlen);
                 findInfo fdata = new findInfo();
                 fdata.fReturn = false;
                 fdata.fNode = null; 
@@ -1644,8 +1636,7 @@ namespace PartialPeriodic
                 {
                     tmax += tempmax[sloop].ToString();
                 }
-                findInfo fdata = new findInfo();
-                fdata = FindByText(tmax, false);   //find the Linked MissNode
+                findInfo fdata = FindByText(tmax, false);   //find the Linked MissNode
 
                 if (fdata.fReturn == false)        //null : create a MissNode to parent , but not know recursive to CMax or not
                 {
@@ -1746,8 +1737,7 @@ namespace PartialPeriodic
 
         private findInfo FindByText(string chkstring,bool addcount)
         {
-            findInfo fdata;
-            fdata = new findInfo();
+            findInfo fdata = new findInfo();
             fdata.fNode = null;
             fdata.fReturn = false;
             TreeNodeCollection nodes = treeCMax.Nodes;
@@ -1775,8 +1765,7 @@ namespace PartialPeriodic
                 {
                     if (addcount == true)  //when reverse find , doesn't need plus , sample : miss test
                     {
-                        object val = new object();
-                        val = tn.Tag;
+                        object val = tn.Tag;
                         if (val == null)
                         {
                             val = 1;
@@ -1834,7 +1823,6 @@ namespace PartialPeriodic
             foreach (TreeNode n in nodes)
             {
                 Segvalue = 0;
-                val = new object();
                 val = n.Tag;
                 if (n.Tag == null)
                 {
@@ -1858,8 +1846,7 @@ namespace PartialPeriodic
             int Segvalue = 0;
             foreach (TreeNode tn in treeNode.Nodes)
             {
-                object val = new object();
-                val = tn.Tag;
+                object val = tn.Tag;
                 if (tn.Tag == null)
                 {
                     Segvalue = ii;
@@ -1876,12 +1863,10 @@ namespace PartialPeriodic
                 {
                     if (tn.Text == smissLink[mLinkloc].missChild && tn.Parent.Text!=smissLink[mLinkloc].missParent)
                     {
-                        findInfo fdata = new findInfo();
-                        fdata = FindByText(smissLink[mLinkloc].missParent, false);   //find the Linked MissNode
+                        findInfo fdata = FindByText(smissLink[mLinkloc].missParent, false);   //find the Linked MissNode
 
                         if (fdata.fReturn == true)        //當1 , 取得Link內容物
                         {
-                            val = new object();
                             val = fdata.fNode.Tag;
                             if (val == null)
                             {
@@ -1917,8 +1902,7 @@ namespace PartialPeriodic
 
         private void treeCMax_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            object val = new object();
-            val = treeCMax.SelectedNode.Tag;
+            object val = treeCMax.SelectedNode.Tag;
             string item = "";
             if (val == null)
             {
