@@ -15,8 +15,8 @@ namespace PartialPeriodic
 			Regex regex;
 			string[] arrayTmp;
 			int n;
-			int posoit;
-			int itemoit;
+			int pos;
+			int item;
 			string resultPattern;
 			int freq;
 			double freq_pct;
@@ -33,15 +33,15 @@ namespace PartialPeriodic
 				for(i=0;i<arrayTmp.Length;i++){
 					if (arrayTmp[i].Length>3)
 					{
-				       posoit=int.Parse(arrayTmp[i].Substring(0,2));
-			           itemoit=int.Parse(arrayTmp[i].Substring(2,3));
-			           if (arrayCanPattern[posoit]==null)
+				       pos=int.Parse(arrayTmp[i].Substring(0,2));
+			           item=int.Parse(arrayTmp[i].Substring(2,3));
+			           if (arrayCanPattern[pos]==null)
 			           {
-				          arrayCanPattern[posoit]= "'"+itemoit +"'";
+				          arrayCanPattern[pos]= "'"+item +"'";
 			           }
 			           else
 			           {
-				          arrayCanPattern[posoit]= arrayCanPattern[posoit]+",'"+itemoit+"'" ;
+				          arrayCanPattern[pos]= arrayCanPattern[pos]+",'"+item+"'" ;
 			           }
 					}
 				}
