@@ -1192,11 +1192,9 @@ namespace PartialPeriodic
                 if (line == "")       //空行不是時間點
                     continue;
                 string input2 = line;
-                bool Evt = false;      //eEvent
                 if (line[0].ToString() == "{")
                 {
                     input2 = line.Substring(1, line.Length - 2);
-                    Evt = true;
                 }
                 int inputDat = 0;   //segment value
                 int loc = flines % mlen;        //週期位置
@@ -1248,11 +1246,6 @@ namespace PartialPeriodic
                         inputDat = int.Parse(firstchar);
 
                         ItemCnt[inputDat]++;       //Seg中的各項數量
-                        if (Evt == true)
-                        {
-                            Segment[uniqueseg].tItem = Segment[uniqueseg].tItem + "'" + firstchar + "&" + (loc).ToString() + "'";
-                            //如果有Evt , 補足那一週期的最後一個 (迴圈開頭已加入 , 重覆不影響比對)
-                        }
                         break;
                     }
                 }
